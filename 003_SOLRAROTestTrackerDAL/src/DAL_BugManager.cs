@@ -17,7 +17,7 @@ namespace SOLRARO.TestTracker.DAL
         {
             // The connection is only created here. Each method opens it, and the write path also
             // closes and disposes it.
-            conn = new SqlConnection("Data Source=SOLRARO\\ZYCDB;Initial Catalog=WorkPlatform;Persist Security Info=True;User ID=sa;Password=<password>");
+            conn = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["WorkPlatform"].ConnectionString);
 
 
         }
