@@ -47,7 +47,8 @@ namespace WorkPlatform.TestTracker.admin
         }
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-
+            this.txt_PROJECTNAME.Text = "";
+            this.txt_Remark.Text = "";
         }
 
         private void BindGV()

@@ -64,7 +64,7 @@ namespace WorkPlatform.TestTracker.admin
 
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-
+            this.BindText();
         }
     }
 }
