@@ -58,7 +58,9 @@ namespace WorkPlatform.TestTracker.admin
         }
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-
+            this.txt_ACCOUNT.Text = "";
+            this.txt_USERNAME.Text = "";
+            this.txt_EMAIL.Text = "";
         }
         private void BindGV()
         {

@@ -78,7 +78,7 @@ namespace WorkPlatform.TestTracker.admin
 
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-
+            this.BindText();
         }
     }
 }
