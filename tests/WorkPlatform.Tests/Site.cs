@@ -27,7 +27,7 @@ public class Site
         {
             string? type = Attribute(input.Value, "type"), name = Attribute(input.Value, "name");
             if (name != null && (type is "hidden" or "text" || type == "checkbox" && input.Value.Contains("checked")))
-                form[name] = Attribute(input.Value, "value") ?? "on";
+                form[name] = Attribute(input.Value, "value") ?? (type == "checkbox" ? "on" : "");
         }
         foreach (Match select in Regex.Matches(Html, "<select name=\"([^\"]*)\".*?</select>", RegexOptions.Singleline))
         {
@@ -35,7 +35,7 @@ public class Site
             if (!option.Success) option = Regex.Match(select.Value, "<option[^>]* value=\"([^\"]*)\"");
             if (option.Success) form[Decode(select.Groups[1].Value)] = Decode(option.Groups[1].Value);
         }
-        foreach (Match area in Regex.Matches(Html, "<textarea name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+        foreach (Match area in Regex.Matches(Html, "<textarea [^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
             form[Decode(area.Groups[1].Value)] = Decode(area.Groups[2].Value).TrimStart('\r', '\n');
         foreach (var (name, value) in changes) form[name] = value;
         var action = Attribute(Regex.Match(Html, "<form [^>]*>").Value, "action")!;
@@ -62,8 +62,13 @@ public class Site
     /// <summary>The name of the check box in that row.</summary>
     public string Box(string text) => Attribute(Regex.Match(Row(text), "<input [^>]*checkbox[^>]*>").Value, "name")!;
 
-    public string Value(string id) =>
-        Decode(Attribute(Regex.Match(Html, "<input [^>]*id=\"" + id + "\"[^>]*>").Value, "value") ?? "");
+    /// <summary>The shown value of a text box.</summary>
+    public string Value(string id)
+    {
+        var area = Regex.Match(Html, "<textarea [^>]*id=\"" + id + "\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline);
+        return area.Success ? Decode(area.Groups[1].Value).TrimStart('\r', '\n')
+            : Decode(Attribute(Regex.Match(Html, "<input [^>]*id=\"" + id + "\"[^>]*>").Value, "value") ?? "");
+    }
 
     string Show(HttpResponseMessage response)
     {

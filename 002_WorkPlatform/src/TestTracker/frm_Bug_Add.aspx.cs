@@ -38,6 +38,10 @@ namespace WorkPlatform.TestTracker
             DAL_BugManager dal = new DAL_BugManager();
             System.Data.DataTable mydata = new System.Data.DataTable();
             mydata = dal.getAllUser();
+            ddl_Person.DataSource = mydata;
+            ddl_Person.DataTextField = "USERNAME";
+            ddl_Person.DataValueField = "ACCOUNT";
+            ddl_Person.DataBind();
         }
         private void BindProject()
         {
@@ -93,7 +97,9 @@ namespace WorkPlatform.TestTracker
         }
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-
+            this.txt_BugTitle.Text = "";
+            this.txt_Description.Text = "";
+            this.txtPicPath.Text = "";
         }
 
         protected void gv_Bugs_RowDeleting(object sender, GridViewDeleteEventArgs e)
