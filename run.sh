@@ -5,7 +5,8 @@
 set -e
 cd "$(dirname "$0")"
 SITE=$PWD/002_WorkPlatform/src
-RUN=/tmp/workplatform
+RUN=/tmp/workplatform${1:+-$1}
+[ "$1" != test ] || rm -rf $RUN
 missing=""
 for package in mono-complete mono-fastcgi-server4 nginx-light postgresql; do
     dpkg -s $package 2>/dev/null | grep -q '^Status: install ok installed' || missing="$missing $package"
