@@ -109,7 +109,7 @@ void Serve(TcpClient client)
             }
             var reply = ((MemoryStream)w.BaseStream).ToArray();
             var packets = new MemoryStream();
-            for (int at = 0, id = 1; at < reply.Length || at == 0; at += 4088, id++)
+            for (int at = 0, id = 1; at < reply.Length; at += 4088, id++)
             {
                 int n = Math.Min(4088, reply.Length - at);
                 packets.Write([4, (byte)(at + n == reply.Length ? 1 : 0), (byte)((n + 8) >> 8), (byte)(n + 8), 0, 0, (byte)id, 0]);
@@ -118,7 +118,7 @@ void Serve(TcpClient client)
             stream.Write(packets.ToArray());
         }
     }
-    catch (Exception e) when (e is IOException or EndOfStreamException)
+    catch (IOException)
     {
     }
 }
@@ -200,7 +200,7 @@ void Run(BinaryWriter w, string sql, IEnumerable<(string Name, object? Value)> v
         } while (reader.NextResult());
         Done(w, 0x10, Math.Max(reader.RecordsAffected, 0));
     }
-    catch (Exception e) when (e is not IOException)
+    catch (Exception e)
     {
         var message = Encoding.Unicode.GetBytes(e.Message);
         w.Write((byte)0xAA);
