@@ -45,9 +45,8 @@ public class Site
     /// <summary>Clicks the Delete link of the grid row that holds the text.</summary>
     public string Delete(string text)
     {
-        var call = Regex.Match(Row(text), @"__doPostBack\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\)|__doPostBack\('([^']*)','([^']*)'\)");
-        return Post(("__EVENTTARGET", call.Groups[1].Value + call.Groups[3].Value),
-            ("__EVENTARGUMENT", call.Groups[2].Value + call.Groups[4].Value));
+        var call = Regex.Match(Decode(Row(text)), @"__doPostBack\('([^']*)','([^']*)'\)");
+        return Post(("__EVENTTARGET", call.Groups[1].Value), ("__EVENTARGUMENT", call.Groups[2].Value));
     }
 
     /// <summary>The grid row (tr) of the shown page that holds the text, or "" where none does.</summary>
