@@ -5,8 +5,8 @@ using System.Collections.Generic;
 namespace SOLRARO.TestTracker.DAL
 {
     /// <summary>
-    /// Each instance holds one connection that its methods open themselves, so every instance
-    /// serves a single call.
+    /// Each instance holds one connection that its methods open and close themselves. A write
+    /// also disposes it, so no call on the same instance can follow a write.
     /// </summary>
     public class DAL_BugManager
     {
@@ -15,8 +15,8 @@ namespace SOLRARO.TestTracker.DAL
         SqlCommand comm = null;
         public DAL_BugManager()
         {
-            // The connection is only created here. Each method opens it, and the write path also
-            // closes and disposes it.
+            // The connection is only created here. Each method opens and closes it, and the write
+            // path also disposes it.
             conn = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["WorkPlatform"].ConnectionString);
 
 
@@ -29,12 +29,11 @@ namespace SOLRARO.TestTracker.DAL
             // comes back null.
             strSQL = "  SELECT  A.ID, A.ACCOUNT,A.USERNAME,A.EMAIL ,B.PROJECTNAME FROM  USERS A   LEFT OUTER JOIN T_PROJECT B ON A.PROJECTID = B.PROJECTID  ";
             strSQL += "      ";
-            // The connection is left open after the fill, and opening an already open connection
-            // throws, so another call on this instance fails.
             conn.Open();
             DataTable dt = new DataTable();
             SqlDataAdapter sda = new SqlDataAdapter(strSQL, conn);
             sda.Fill(dt);
+            conn.Close();
             return dt;
 
         }
@@ -49,6 +48,7 @@ namespace SOLRARO.TestTracker.DAL
             DataTable dt = new DataTable();
             SqlDataAdapter sda = new SqlDataAdapter(strSQL, conn);
             sda.Fill(dt);
+            conn.Close();
             return dt;
 
         }
@@ -89,6 +89,7 @@ namespace SOLRARO.TestTracker.DAL
             SqlDataAdapter sda = new SqlDataAdapter(strSQL, conn);
             sda.SelectCommand.Parameters.AddWithValue("@projectid", projectid ?? "");
             sda.Fill(dt);
+            conn.Close();
             return dt;
 
 
@@ -123,6 +124,7 @@ namespace SOLRARO.TestTracker.DAL
             SqlDataAdapter sda = new SqlDataAdapter(strSQL, conn);
             sda.SelectCommand.Parameters.AddWithValue("@id", ID ?? "");
             sda.Fill(dt);
+            conn.Close();
             return dt;
 
 
@@ -149,6 +151,7 @@ namespace SOLRARO.TestTracker.DAL
             SqlDataAdapter sda = new SqlDataAdapter(strSQL, conn);
             sda.SelectCommand.Parameters.AddWithValue("@id", ID ?? "");
             sda.Fill(dt);
+            conn.Close();
             return dt;
 
 
@@ -177,6 +180,7 @@ namespace SOLRARO.TestTracker.DAL
             SqlDataAdapter sda = new SqlDataAdapter(strSQL, conn);
             sda.SelectCommand.Parameters.AddWithValue("@id", ID ?? "");
             sda.Fill(dt);
+            conn.Close();
             return dt;
 
 
@@ -184,8 +188,8 @@ namespace SOLRARO.TestTracker.DAL
 
 
         /// <summary>
-        /// State and project always filter. Each date bound applies only when its string is
-        /// non-empty, and both bounds are inclusive.
+        /// State and project always filter. Each date bound applies only when its string reads as
+        /// a date, and both bounds are inclusive.
         /// </summary>
         public DataTable getBugsbyState(string state, string Porjectid, string begin, string end)
         {
@@ -211,21 +215,20 @@ namespace SOLRARO.TestTracker.DAL
             parameters.Add(new SqlParameter("@state", state ?? ""));
             strSQL += "  AND A.ProjectID=@projectid   ";
             parameters.Add(new SqlParameter("@projectid", Porjectid ?? ""));
-            if (!string.IsNullOrEmpty(begin))
+            DateTime date;
+            if (DateTime.TryParse(begin, out date))
             {
 
                 strSQL += "  AND A.FILL_DATE  >=@begin   ";
-                // Convert.ToDateTime parses with the current culture and throws FormatException on
-                // text it cannot read, before any query is sent.
-                parameters.Add(new SqlParameter("@begin", Convert.ToDateTime(begin)));
+                // The bounds are read in the current culture.
+                parameters.Add(new SqlParameter("@begin", date));
             }
-            if (!string.IsNullOrEmpty(end))
+            if (DateTime.TryParse(end, out date))
             {
 
                 strSQL += "  AND A.FILL_DATE <=@end   ";
-                // A date-only end such as "2" parses to midnight, so rows later on that day fall
-                // outside the range.
-                parameters.Add(new SqlParameter("@end", Convert.ToDateTime(end)));
+                // A date-only end takes in its whole day, up to the last instant a datetime holds.
+                parameters.Add(new SqlParameter("@end", date.TimeOfDay == TimeSpan.Zero ? date.AddDays(1).AddMilliseconds(-3) : date));
 
             }
             strSQL += "  ORDER BY A.FILL_DATE DESC   ";
@@ -237,6 +240,7 @@ namespace SOLRARO.TestTracker.DAL
             SqlDataAdapter sda = new SqlDataAdapter(strSQL, conn);
             sda.SelectCommand.Parameters.AddRange(parameters.ToArray());
             sda.Fill(dt);
+            conn.Close();
             return dt;
 
         }
@@ -318,8 +322,7 @@ namespace SOLRARO.TestTracker.DAL
             ExcuteSQL(strSQL, new SqlParameter[0]);
         }
         /// <summary>
-        /// Errors from opening or executing end in the catch, so callers cannot tell whether any
-        /// row changed.
+        /// Errors from opening or executing reach the caller.
         /// </summary>
         private void ExcuteSQL(string strSQL, SqlParameter[] parameters)
         {
@@ -335,6 +338,7 @@ namespace SOLRARO.TestTracker.DAL
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {

@@ -105,7 +105,7 @@ public class BugTests
     }
 
     [Fact]
-    public void ManagerDateBoundsAreInclusiveAndAnEmptyBoxSetsNone()
+    public void ManagerDateBoundsAreInclusiveOfTheirDayAndABoxWithNoDateSetsNone()
     {
         var site = new Site();
         LogIn(site);
@@ -120,5 +120,8 @@ public class BugTests
         Assert.Equal("", Shown("", At(-1)));
         Assert.Equal(At(-1) + "|", Shown(At(-1), ""));
         Assert.Equal("|", Shown("", ""));
+        var day = filled.ToString("d", CultureInfo.InvariantCulture);
+        Assert.Equal("|" + day, Shown("", day));
+        Assert.Equal("abc|", Shown("abc", ""));
     }
 }

@@ -54,6 +54,7 @@ public class ProjectTests
         Assert.Equal("", site.Value("txt_PROJECTNAME"));
         site.Post(("txt_PROJECTNAME", "x"), ("txt_Remark", "y"), ("btnCancel", "取消"));
         Assert.Equal(("", ""), (site.Value("txt_PROJECTNAME"), site.Value("txt_Remark")));
+        Assert.Contains("新增失败", site.Post(("txt_PROJECTNAME", new string('长', 101)), ("btnSave", "保存")));
         Assert.Contains("删除成功", site.Delete(name));
         Assert.DoesNotContain(name, site.Html);
         Assert.DoesNotContain(name, site.Get("TestTracker/admin/frm_Add_Project.aspx"));

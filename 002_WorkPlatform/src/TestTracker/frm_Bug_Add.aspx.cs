@@ -74,7 +74,7 @@ namespace WorkPlatform.TestTracker
                 strSql += "  '" + this.txt_BugTitle.Text.Replace("'", "''") + "'       ,           ";
                 strSql += "   '" + this.txt_Description.Text.Replace("'", "''") + "'  ,           ";
                 strSql += "   '1'                             ,           ";
-                strSql += "   '" + System.DateTime.Now + "'  ,     ";
+                strSql += "   '" + System.DateTime.Now.ToString("s") + "'  ,     ";
                 strSql += "   ''  ,   ";
                 strSql += "   '" + this.ddl_Project.SelectedValue.ToString().Replace("'", "''") + "'     ";
                 strSql += "  )   ";
