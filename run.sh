@@ -4,7 +4,7 @@
 # ./run.sh test: the same, then runs the tests against it, stops it all and exits with their status.
 set -e
 cd "$(dirname "$0")"
-SITE=$PWD/002_WorkPlatform/src
+SITE=$PWD/WorkPlatform
 RUN=/tmp/workplatform${1:+-$1}
 [ "$1" != test ] || rm -rf $RUN
 missing=""
@@ -14,7 +14,7 @@ done
 if [ -n "$missing" ]; then
     apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $missing
 fi
-dotnet build 002_WorkPlatform
+dotnet build WorkPlatform
 dotnet build stubs/sqlserver
 PG=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)
 mkdir -p $RUN && chown postgres $RUN
@@ -37,7 +37,7 @@ http {
 EOF
 trap 'kill $(jobs -p) 2>/dev/null; runuser -u postgres -- $PG/pg_ctl -D $RUN/pg -m fast stop' EXIT
 runuser -u postgres -- $PG/pg_ctl -D $RUN/pg -o "-c listen_addresses=127.0.0.1 -p 5433 -k $RUN" -l $RUN/pg.log -w start
-dotnet stubs/sqlserver/bin/Debug/net10.0/sqlserver.dll 003_SOLRAROTestTrackerDAL/WorkPlatform.sql \
+dotnet stubs/sqlserver/bin/Debug/net10.0/sqlserver.dll SOLRAROTestTrackerDAL/WorkPlatform.sql \
     "Host=127.0.0.1;Port=5433;Username=postgres;Database=workplatform" &
 fastcgi-mono-server4 /applications=/:$SITE /socket=tcp:127.0.0.1:9000 &
 nginx -c $RUN/nginx.conf &
