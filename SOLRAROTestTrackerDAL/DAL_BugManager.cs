@@ -12,7 +12,6 @@ namespace SOLRARO.TestTracker.DAL
     {
 
         SqlConnection conn = null;
-        SqlCommand comm = null;
         public DAL_BugManager()
         {
             // The connection is only created here. Each method opens and closes it, and the write
@@ -52,7 +51,7 @@ namespace SOLRARO.TestTracker.DAL
             return dt;
 
         }
-        public DataTable getBuss(string projectid)
+        public DataTable getBugs(string projectid)
         {
             string strSQL = "";
 
@@ -191,7 +190,7 @@ namespace SOLRARO.TestTracker.DAL
         /// State and project always filter. Each date bound applies only when its string reads as
         /// a date, and both bounds are inclusive.
         /// </summary>
-        public DataTable getBugsbyState(string state, string Porjectid, string begin, string end)
+        public DataTable getBugsbyState(string state, string projectid, string begin, string end)
         {
             string strSQL = "";
             List<SqlParameter> parameters = new List<SqlParameter>();
@@ -214,7 +213,7 @@ namespace SOLRARO.TestTracker.DAL
             strSQL += "  WHERE A.BUG_STATE=@state   ";
             parameters.Add(new SqlParameter("@state", state ?? ""));
             strSQL += "  AND A.ProjectID=@projectid   ";
-            parameters.Add(new SqlParameter("@projectid", Porjectid ?? ""));
+            parameters.Add(new SqlParameter("@projectid", projectid ?? ""));
             DateTime date;
             if (DateTime.TryParse(begin, out date))
             {
@@ -267,7 +266,7 @@ namespace SOLRARO.TestTracker.DAL
                     Sql += "    ";
                     Sql += "  ; ";
                 }
-                ExcuteSQL(Sql, parameters.ToArray());
+                ExecuteSQL(Sql, parameters.ToArray());
 
 
 
@@ -281,7 +280,7 @@ namespace SOLRARO.TestTracker.DAL
         /// <summary>
         /// Assigning also moves each bug to state '2', whatever state it had before.
         /// </summary>
-        public void Assign_Bus_to(List<string> bugs, string Person)
+        public void Assign_Bugs_to(List<string> bugs, string Person)
         {
 
             try
@@ -303,7 +302,7 @@ namespace SOLRARO.TestTracker.DAL
                     Sql += "    ";
                     Sql += "  ; ";
                 }
-                ExcuteSQL(Sql, parameters.ToArray());
+                ExecuteSQL(Sql, parameters.ToArray());
 
 
 
@@ -317,14 +316,14 @@ namespace SOLRARO.TestTracker.DAL
         /// <summary>
         /// This overload sends the text as given, with no parameters.
         /// </summary>
-        public void ExcuteSQL(string strSQL)
+        public void ExecuteSQL(string strSQL)
         {
-            ExcuteSQL(strSQL, new SqlParameter[0]);
+            ExecuteSQL(strSQL, new SqlParameter[0]);
         }
         /// <summary>
         /// Errors from opening or executing reach the caller.
         /// </summary>
-        private void ExcuteSQL(string strSQL, SqlParameter[] parameters)
+        private void ExecuteSQL(string strSQL, SqlParameter[] parameters)
         {
             SqlCommand command = new SqlCommand();
             try
@@ -335,10 +334,6 @@ namespace SOLRARO.TestTracker.DAL
                 conn.Open();
                 command.ExecuteNonQuery();
 
-            }
-            catch (Exception)
-            {
-                throw;
             }
             finally
             {

@@ -34,7 +34,7 @@ namespace WorkPlatform.TestTracker
         {
             System.Data.DataTable mydata = new System.Data.DataTable();
             DAL_BugManager dal = new DAL_BugManager();
-            mydata = dal.getBuss(this.ddl_Project.SelectedValue.ToString().Trim());
+            mydata = dal.getBugs(this.ddl_Project.SelectedValue.ToString().Trim());
             gv_Bugs.DataSource = mydata;
             gv_Bugs.DataBind();
         }
@@ -74,7 +74,7 @@ namespace WorkPlatform.TestTracker
 
             }
             DAL_BugManager dal = new DAL_BugManager();
-            dal.Assign_Bus_to(mylist, ddl_Person.SelectedValue.ToString());
+            dal.Assign_Bugs_to(mylist, ddl_Person.SelectedValue.ToString());
             BindGV();
             Response.Write("<SCRIPT>alert('Operation Succeed')</SCRIPT>");
         }

@@ -28,7 +28,7 @@ namespace WorkPlatform.TestTracker
         {
             System.Data.DataTable mydata = new System.Data.DataTable();
             DAL_BugManager dal = new DAL_BugManager();
-            mydata = dal.getBuss(this.ddl_Project.SelectedValue.ToString().Trim());
+            mydata = dal.getBugs(this.ddl_Project.SelectedValue.ToString().Trim());
             gv_Bugs.DataSource = mydata;
             gv_Bugs.DataBind();
         }
@@ -79,7 +79,7 @@ namespace WorkPlatform.TestTracker
                 strSql += "   '" + this.ddl_Project.SelectedValue.ToString().Replace("'", "''") + "'     ";
                 strSql += "  )   ";
                 DAL_BugManager obj = new DAL_BugManager();
-                obj.ExcuteSQL(strSql);
+                obj.ExecuteSQL(strSql);
                 Response.Write("<script> alert('新增成功!')   </script>  ");
                 BindGV();
                 this.txt_BugTitle.Text = "";
@@ -110,7 +110,7 @@ namespace WorkPlatform.TestTracker
                 string strSql = "";
                 strSql += " DELETE  FROM  TT_BUGS WHERE  ID = '" + bugid.Replace("'", "''") + "' ";
                 DAL_BugManager dal = new DAL_BugManager();
-                dal.ExcuteSQL(strSql);
+                dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('删除成功!')   </script>  ");
                 BindGV();
             }

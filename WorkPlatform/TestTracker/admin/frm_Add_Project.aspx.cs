@@ -31,7 +31,7 @@ namespace WorkPlatform.TestTracker.admin
                 strSql += "  '" + this.txt_PROJECTNAME.Text.Replace("'", "''") + "'             ";
                 strSql += "  )   ";
                 DAL_BugManager obj = new DAL_BugManager();
-                obj.ExcuteSQL(strSql);
+                obj.ExecuteSQL(strSql);
                 Response.Write("<script> alert('新增成功!')   </script>  ");
                 BindGV();
                 this.txt_PROJECTNAME.Text = "";
@@ -68,7 +68,7 @@ namespace WorkPlatform.TestTracker.admin
                 string strSql = "";
                 strSql += " DELETE  FROM  T_PROJECT WHERE  PROJECTID = '" + bugid.Replace("'", "''") + "' ";
                 DAL_BugManager dal = new DAL_BugManager();
-                dal.ExcuteSQL(strSql);
+                dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('删除成功!')   </script>  ");
                 BindGV();
             }

@@ -48,7 +48,7 @@ namespace WorkPlatform.TestTracker.admin
                 strSql += "   ";
                 strSql += "   ";
                 DAL_BugManager obj = new DAL_BugManager();
-                obj.ExcuteSQL(strSql);
+                obj.ExecuteSQL(strSql);
                 Response.Write("<script> alert('保存成功!')   </script>  ");
 
             }

@@ -42,7 +42,7 @@ namespace WorkPlatform.TestTracker.admin
                 strSql += "   '" + this.ddl_Project.SelectedValue.ToString().Replace("'", "''") + "'     ";
                 strSql += "  )   ";
                 DAL_BugManager obj = new DAL_BugManager();
-                obj.ExcuteSQL(strSql);
+                obj.ExecuteSQL(strSql);
                 Response.Write("<script> alert('新增成功!')   </script>  ");
                 BindGV();
                 this.txt_ACCOUNT.Text = "";
@@ -90,7 +90,7 @@ namespace WorkPlatform.TestTracker.admin
                 string strSql = "";
                 strSql += " DELETE  FROM  USERS WHERE  ID = '" + bugid.Replace("'", "''") + "' ";
                 DAL_BugManager dal = new DAL_BugManager();
-                dal.ExcuteSQL(strSql);
+                dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('删除成功!')   </script>  ");
                 BindGV();
             }
