@@ -34,8 +34,8 @@ namespace WorkPlatform
 
         protected void btnLogin_Click(object sender, EventArgs e)
         {
-            SOLRARO.TestTracker.Utility.SessionUser obj = new SOLRARO.TestTracker.Utility.SessionUser();
-            obj.ProjectID = this.ddl_Project.SelectedValue;
+            SOLRARO.TestTracker.Utility.SessionUser sessionUser = new SOLRARO.TestTracker.Utility.SessionUser();
+            sessionUser.ProjectID = this.ddl_Project.SelectedValue;
             Session["Project"] = this.ddl_Project.SelectedValue;
             Response.Redirect("index.html");
 

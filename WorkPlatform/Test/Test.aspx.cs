@@ -10,12 +10,12 @@ namespace WorkPlatform.Test
         protected void Page_Load(object sender, EventArgs e)
         {
             int number =0;
-            string fromula = "DECODE(1<=N<=5,70;6<=N<=10,80)";
-            string resultfromula = this.GetFormula(fromula);
-            string[] allFromulaArray = resultfromula.Split(';');
+            string formula = "DECODE(1<=N<=5,70;6<=N<=10,80)";
+            string resultformula = this.GetFormula(formula);
+            string[] allFormulaArray = resultformula.Split(';');
             int BeginNumber = 0,EndNumber = 0,resultNumber=0;
             string singleFormula;
-            foreach (string item in  allFromulaArray)
+            foreach (string item in  allFormulaArray)
             {
                  BeginNumber = this.GetBeginNumber(((string)(item.Split(',')[0])).ToString());
                  EndNumber = this.GetEndNumber(((string)(item.Split(',')[0])).ToString());
@@ -25,37 +25,37 @@ namespace WorkPlatform.Test
                     int.TryParse(singleFormula, out resultNumber);
                 }
             }
-            Label1.Text = resultfromula;
+            Label1.Text = resultformula;
         }
         /// <summary>
         /// 获取公式
         /// </summary>
-        /// <param name="fromula"></param>
+        /// <param name="formula"></param>
         /// <returns></returns>
-        public string GetFormula(string fromula)
+        public string GetFormula(string formula)
         {
             int endint = 0;
             int startint = 0;
-            for (int i = fromula.Length - 1; i > 0; i--)
+            for (int i = formula.Length - 1; i > 0; i--)
             {
                 //从后往前找到第一个ASCII码位41的字符，也即 ")"
-                if (fromula[i] == ')')
+                if (formula[i] == ')')
                 {
                     endint = i;
                     break;
                 }
 
             }
-            for (int j = 0; j < fromula.Length; j++)
+            for (int j = 0; j < formula.Length; j++)
             {
                 //从前往后找到第一个ASCII码位40的字符，也即 "("
-                if (fromula[j] == '(')
+                if (formula[j] == '(')
                 {
                     startint = j+1;
                     break;
                 }
             }
-            return fromula.Substring(startint,endint - startint);
+            return formula.Substring(startint,endint - startint);
         }
         /// <summary>
         /// 提取单条公式的最大值

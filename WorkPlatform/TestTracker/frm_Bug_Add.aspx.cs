@@ -78,8 +78,8 @@ namespace WorkPlatform.TestTracker
                 strSql += "   ''  ,   ";
                 strSql += "   '" + this.ddl_Project.SelectedValue.ToString().Replace("'", "''") + "'     ";
                 strSql += "  )   ";
-                DAL_BugManager obj = new DAL_BugManager();
-                obj.ExecuteSQL(strSql);
+                DAL_BugManager dal = new DAL_BugManager();
+                dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('新增成功!')   </script>  ");
                 BindGV();
                 this.txt_BugTitle.Text = "";

@@ -49,8 +49,8 @@ namespace WorkPlatform.TestTracker
                 strSql += " WHERE ID = '" + this.Txt_BugID.Text.Replace("'", "''") + "'  ";
                 strSql += "   ";
                 strSql += "   ";
-                DAL_BugManager obj = new DAL_BugManager();
-                obj.ExecuteSQL(strSql);
+                DAL_BugManager dal = new DAL_BugManager();
+                dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('保存成功!')   </script>  ");
 
             }

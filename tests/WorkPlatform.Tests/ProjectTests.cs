@@ -69,7 +69,7 @@ public class ProjectTests
         site.Get("TestTracker/admin/frm_Add_Project_Edit.aspx?ID=" + id);
         Assert.Contains("保存成功", site.Post(("txt_PROJECTNAME", name), ("txt_Remark", "备注一"), ("btnSave", "保存")));
         site.Post(("txt_PROJECTNAME", "x"), ("txt_Remark", "y"), ("btnCancel", "取消"));
-        Assert.Equal((id, name, "备注一"), (site.Value("txt_PorjectID"), site.Value("txt_PROJECTNAME"), site.Value("txt_Remark")));
+        Assert.Equal((id, name, "备注一"), (site.Value("txt_ProjectID"), site.Value("txt_PROJECTNAME"), site.Value("txt_Remark")));
         site.Get("TestTracker/admin/frm_Add_Project.aspx");
         Assert.Equal([id, name, "备注一"], site.Cells(name)[1..4]);
     }

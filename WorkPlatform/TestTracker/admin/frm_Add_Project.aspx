@@ -8,7 +8,7 @@
         备注：<asp:TextBox ID="txt_Remark" runat="server" /><br />
         <asp:Button ID="btnSave" runat="server" Text="保存" OnClick="btnSave_Click" />
         <asp:Button ID="btnCancel" runat="server" Text="取消" OnClick="btnCancel_Click" />
-        <asp:GridView ID="gv_Project" runat="server" AutoGenerateColumns="false" OnRowDeleting="gv_Bugs_RowDeleting">
+        <asp:GridView ID="gv_Project" runat="server" AutoGenerateColumns="false" OnRowDeleting="gv_Project_RowDeleting">
             <Columns>
                 <asp:CommandField ShowDeleteButton="true" DeleteText="删除" />
                 <asp:BoundField DataField="PROJECTID" HeaderText="编号" />

@@ -30,8 +30,8 @@ namespace WorkPlatform.TestTracker.admin
                 strSql += " (    ";
                 strSql += "  '" + this.txt_PROJECTNAME.Text.Replace("'", "''") + "'             ";
                 strSql += "  )   ";
-                DAL_BugManager obj = new DAL_BugManager();
-                obj.ExecuteSQL(strSql);
+                DAL_BugManager dal = new DAL_BugManager();
+                dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('新增成功!')   </script>  ");
                 BindGV();
                 this.txt_PROJECTNAME.Text = "";
@@ -60,13 +60,13 @@ namespace WorkPlatform.TestTracker.admin
             gv_Project.DataBind();
         }
 
-        protected void gv_Bugs_RowDeleting(object sender, GridViewDeleteEventArgs e)
+        protected void gv_Project_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
             try
             {
-                string bugid = this.gv_Project.Rows[e.RowIndex].Cells[1].Text.ToString();
+                string projectid = this.gv_Project.Rows[e.RowIndex].Cells[1].Text.ToString();
                 string strSql = "";
-                strSql += " DELETE  FROM  T_PROJECT WHERE  PROJECTID = '" + bugid.Replace("'", "''") + "' ";
+                strSql += " DELETE  FROM  T_PROJECT WHERE  PROJECTID = '" + projectid.Replace("'", "''") + "' ";
                 DAL_BugManager dal = new DAL_BugManager();
                 dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('删除成功!')   </script>  ");

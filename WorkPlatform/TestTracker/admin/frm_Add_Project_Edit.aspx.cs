@@ -21,7 +21,7 @@ namespace WorkPlatform.TestTracker.admin
         {
             if (Request.QueryString["ID"] != null)
             {
-                this.txt_PorjectID.Text = Request.QueryString["ID"].ToString();
+                this.txt_ProjectID.Text = Request.QueryString["ID"].ToString();
             } 
             
             this.BindText();
@@ -31,7 +31,7 @@ namespace WorkPlatform.TestTracker.admin
         {
             System.Data.DataTable mydata = new System.Data.DataTable();
             DAL_BugManager dal = new DAL_BugManager();
-            mydata = dal.GetSingleProjectbyID(this.txt_PorjectID.Text);
+            mydata = dal.GetSingleProjectbyID(this.txt_ProjectID.Text);
             this.txt_PROJECTNAME.Text = mydata.Rows[0]["PROJECTNAME"].ToString();
             this.txt_Remark.Text = mydata.Rows[0]["Remark"].ToString();
         }
@@ -44,11 +44,11 @@ namespace WorkPlatform.TestTracker.admin
                 strSql += " UPDATE   T_PROJECT  ";
                 strSql += " SET  PROJECTNAME ='" + this.txt_PROJECTNAME.Text.Replace("'", "''") + "'  ,     ";
                 strSql += "    Remark ='" + this.txt_Remark.Text.Replace("'", "''") + "'    ";
-                strSql += " WHERE PROJECTID = '" + this.txt_PorjectID.Text.Replace("'", "''") + "'  ";
+                strSql += " WHERE PROJECTID = '" + this.txt_ProjectID.Text.Replace("'", "''") + "'  ";
                 strSql += "   ";
                 strSql += "   ";
-                DAL_BugManager obj = new DAL_BugManager();
-                obj.ExecuteSQL(strSql);
+                DAL_BugManager dal = new DAL_BugManager();
+                dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('保存成功!')   </script>  ");
 
             }

@@ -7,6 +7,6 @@ namespace WorkPlatform.TestTracker.admin
         protected global::System.Web.UI.WebControls.TextBox txt_Remark;
         protected global::System.Web.UI.WebControls.Button btnSave;
         protected global::System.Web.UI.WebControls.Button btnCancel;
-        protected global::System.Web.UI.WebControls.TextBox txt_PorjectID;
+        protected global::System.Web.UI.WebControls.TextBox txt_ProjectID;
     }
 }

@@ -10,7 +10,7 @@
         项目：<asp:DropDownList ID="ddl_Project" runat="server" /><br />
         <asp:Button ID="btnSave" runat="server" Text="保存" OnClick="btnSave_Click" />
         <asp:Button ID="btnCancel" runat="server" Text="取消" OnClick="btnCancel_Click" />
-        <asp:GridView ID="gv_Users" runat="server" AutoGenerateColumns="false" OnRowDeleting="gv_Bugs_RowDeleting">
+        <asp:GridView ID="gv_Users" runat="server" AutoGenerateColumns="false" OnRowDeleting="gv_Users_RowDeleting">
             <Columns>
                 <asp:CommandField ShowDeleteButton="true" DeleteText="删除" />
                 <asp:BoundField DataField="ACCOUNT" HeaderText="账号" />

@@ -41,8 +41,8 @@ namespace WorkPlatform.TestTracker.admin
                 strSql += "   '" + this.txt_EMAIL.Text.Replace("'", "''") + "'  ,           ";
                 strSql += "   '" + this.ddl_Project.SelectedValue.ToString().Replace("'", "''") + "'     ";
                 strSql += "  )   ";
-                DAL_BugManager obj = new DAL_BugManager();
-                obj.ExecuteSQL(strSql);
+                DAL_BugManager dal = new DAL_BugManager();
+                dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('新增成功!')   </script>  ");
                 BindGV();
                 this.txt_ACCOUNT.Text = "";
@@ -82,13 +82,13 @@ namespace WorkPlatform.TestTracker.admin
 
         }
 
-        protected void gv_Bugs_RowDeleting(object sender, GridViewDeleteEventArgs e)
+        protected void gv_Users_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
             try
             {
-                string bugid = this.gv_Users.Rows[e.RowIndex].Cells[5].Text.ToString();
+                string userid = this.gv_Users.Rows[e.RowIndex].Cells[5].Text.ToString();
                 string strSql = "";
-                strSql += " DELETE  FROM  USERS WHERE  ID = '" + bugid.Replace("'", "''") + "' ";
+                strSql += " DELETE  FROM  USERS WHERE  ID = '" + userid.Replace("'", "''") + "' ";
                 DAL_BugManager dal = new DAL_BugManager();
                 dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('删除成功!')   </script>  ");

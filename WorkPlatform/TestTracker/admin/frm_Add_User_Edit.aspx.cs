@@ -61,8 +61,8 @@ namespace WorkPlatform.TestTracker.admin
                 strSql += " WHERE ID = '" + this.txt_ID.Text.Replace("'", "''") + "'  ";
                 strSql += "   ";
                 strSql += "   ";
-                DAL_BugManager obj = new DAL_BugManager();
-                obj.ExecuteSQL(strSql);
+                DAL_BugManager dal = new DAL_BugManager();
+                dal.ExecuteSQL(strSql);
                 Response.Write("<script> alert('保存成功!')   </script>  ");
 
             }
