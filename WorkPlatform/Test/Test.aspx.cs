@@ -17,11 +17,11 @@ namespace WorkPlatform.Test
             string singleFormula;
             foreach (string item in  allFormulaArray)
             {
-                 BeginNumber = this.GetBeginNumber(((string)(item.Split(',')[0])).ToString());
-                 EndNumber = this.GetEndNumber(((string)(item.Split(',')[0])).ToString());
+                 BeginNumber = this.GetBeginNumber(item.Split(',')[0]);
+                 EndNumber = this.GetEndNumber(item.Split(',')[0]);
                 if (BeginNumber <= number && number <= EndNumber)
                 {
-                    singleFormula = ((string)(item.Split(',')[1])).ToString();
+                    singleFormula = item.Split(',')[1];
                     int.TryParse(singleFormula, out resultNumber);
                 }
             }

@@ -34,7 +34,7 @@ namespace WorkPlatform.TestTracker
         {
             System.Data.DataTable mydata = new System.Data.DataTable();
             DAL_BugManager dal = new DAL_BugManager();
-            mydata = dal.getBugs(this.ddl_Project.SelectedValue.ToString().Trim());
+            mydata = dal.getBugs(this.ddl_Project.SelectedValue.Trim());
             gv_Bugs.DataSource = mydata;
             gv_Bugs.DataBind();
         }
@@ -69,12 +69,12 @@ namespace WorkPlatform.TestTracker
                 CheckBox cb = (CheckBox)gv_Bugs.Rows[i].Cells[0].FindControl("cbCheckBox");
                 if (cb.Checked == true)
                 {
-                    mylist.Add(gv_Bugs.Rows[i].Cells[4].Text.ToString());
+                    mylist.Add(gv_Bugs.Rows[i].Cells[4].Text);
                 }
 
             }
             DAL_BugManager dal = new DAL_BugManager();
-            dal.Assign_Bugs_to(mylist, ddl_Person.SelectedValue.ToString());
+            dal.Assign_Bugs_to(mylist, ddl_Person.SelectedValue);
             BindGV();
             Response.Write("<SCRIPT>alert('Operation Succeed')</SCRIPT>");
         }

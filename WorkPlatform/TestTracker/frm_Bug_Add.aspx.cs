@@ -28,7 +28,7 @@ namespace WorkPlatform.TestTracker
         {
             System.Data.DataTable mydata = new System.Data.DataTable();
             DAL_BugManager dal = new DAL_BugManager();
-            mydata = dal.getBugs(this.ddl_Project.SelectedValue.ToString().Trim());
+            mydata = dal.getBugs(this.ddl_Project.SelectedValue.Trim());
             gv_Bugs.DataSource = mydata;
             gv_Bugs.DataBind();
         }
@@ -76,7 +76,7 @@ namespace WorkPlatform.TestTracker
                 strSql += "   '1'                             ,           ";
                 strSql += "   '" + System.DateTime.Now.ToString("s") + "'  ,     ";
                 strSql += "   ''  ,   ";
-                strSql += "   '" + this.ddl_Project.SelectedValue.ToString().Replace("'", "''") + "'     ";
+                strSql += "   '" + this.ddl_Project.SelectedValue.Replace("'", "''") + "'     ";
                 strSql += "  )   ";
                 DAL_BugManager dal = new DAL_BugManager();
                 dal.ExecuteSQL(strSql);
@@ -106,7 +106,7 @@ namespace WorkPlatform.TestTracker
         {
             try
             {
-                string bugid = this.gv_Bugs.Rows[e.RowIndex].Cells[2].Text.ToString();
+                string bugid = this.gv_Bugs.Rows[e.RowIndex].Cells[2].Text;
                 string strSql = "";
                 strSql += " DELETE  FROM  TT_BUGS WHERE  ID = '" + bugid.Replace("'", "''") + "' ";
                 DAL_BugManager dal = new DAL_BugManager();

@@ -21,7 +21,7 @@ namespace WorkPlatform.TestTracker
         {
             if (Request.QueryString["ID"] != null)
             {
-                this.Txt_BugID.Text = Request.QueryString["ID"].ToString();
+                this.Txt_BugID.Text = Request.QueryString["ID"];
             } 
            
             this.BindText();

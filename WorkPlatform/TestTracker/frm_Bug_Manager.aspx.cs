@@ -28,7 +28,7 @@ namespace WorkPlatform.TestTracker
         {
             System.Data.DataTable mydata = new System.Data.DataTable();
             DAL_BugManager dal = new DAL_BugManager();
-            mydata = dal.getBugsbyState(this.ddlState.SelectedValue.ToString(), this.ddl_Project.SelectedValue.ToString().Trim(), this.txtBegin.Text, this.txtEnd.Text);
+            mydata = dal.getBugsbyState(this.ddlState.SelectedValue, this.ddl_Project.SelectedValue.Trim(), this.txtBegin.Text, this.txtEnd.Text);
             gv_Bugs.DataSource = mydata;
             gv_Bugs.DataBind();
         }
@@ -58,12 +58,12 @@ namespace WorkPlatform.TestTracker
                 CheckBox cb = (CheckBox)gv_Bugs.Rows[i].Cells[0].FindControl("cbCheckBox");
                 if (cb.Checked == true)
                 {
-                    mylist.Add(gv_Bugs.Rows[i].Cells[6].Text.ToString());
+                    mylist.Add(gv_Bugs.Rows[i].Cells[6].Text);
                 }
 
             }
             DAL_BugManager dal = new DAL_BugManager();
-            dal.Fix_Bug(mylist, ddl_State.SelectedValue.ToString());
+            dal.Fix_Bug(mylist, ddl_State.SelectedValue);
             BindGV();
             Response.Write("<SCRIPT>alert('Operation Succeed')</SCRIPT>");
         }
@@ -88,7 +88,7 @@ namespace WorkPlatform.TestTracker
             }
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
-                string state = e.Row.Cells[5].Text.ToString().Replace("&nbsp;", "");
+                string state = e.Row.Cells[5].Text.Replace("&nbsp;", "");
 
                 if (state == "3")
                 {

@@ -64,7 +64,7 @@ namespace WorkPlatform.TestTracker.admin
         {
             try
             {
-                string projectid = this.gv_Project.Rows[e.RowIndex].Cells[1].Text.ToString();
+                string projectid = this.gv_Project.Rows[e.RowIndex].Cells[1].Text;
                 string strSql = "";
                 strSql += " DELETE  FROM  T_PROJECT WHERE  PROJECTID = '" + projectid.Replace("'", "''") + "' ";
                 DAL_BugManager dal = new DAL_BugManager();

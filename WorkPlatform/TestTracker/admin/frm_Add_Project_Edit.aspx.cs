@@ -21,7 +21,7 @@ namespace WorkPlatform.TestTracker.admin
         {
             if (Request.QueryString["ID"] != null)
             {
-                this.txt_ProjectID.Text = Request.QueryString["ID"].ToString();
+                this.txt_ProjectID.Text = Request.QueryString["ID"];
             } 
             
             this.BindText();

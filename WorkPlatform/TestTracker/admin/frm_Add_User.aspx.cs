@@ -39,7 +39,7 @@ namespace WorkPlatform.TestTracker.admin
                 strSql += "  '" + this.txt_ACCOUNT.Text.Replace("'", "''") + "'       ,           ";
                 strSql += "   '" + this.txt_USERNAME.Text.Replace("'", "''") + "'  ,           ";
                 strSql += "   '" + this.txt_EMAIL.Text.Replace("'", "''") + "'  ,           ";
-                strSql += "   '" + this.ddl_Project.SelectedValue.ToString().Replace("'", "''") + "'     ";
+                strSql += "   '" + this.ddl_Project.SelectedValue.Replace("'", "''") + "'     ";
                 strSql += "  )   ";
                 DAL_BugManager dal = new DAL_BugManager();
                 dal.ExecuteSQL(strSql);
@@ -86,7 +86,7 @@ namespace WorkPlatform.TestTracker.admin
         {
             try
             {
-                string userid = this.gv_Users.Rows[e.RowIndex].Cells[5].Text.ToString();
+                string userid = this.gv_Users.Rows[e.RowIndex].Cells[5].Text;
                 string strSql = "";
                 strSql += " DELETE  FROM  USERS WHERE  ID = '" + userid.Replace("'", "''") + "' ";
                 DAL_BugManager dal = new DAL_BugManager();

@@ -21,7 +21,7 @@ namespace WorkPlatform.TestTracker.admin
         {
             if (Request.QueryString["ID"] != null)
             {
-                this.txt_ID.Text = Request.QueryString["ID"].ToString();
+                this.txt_ID.Text = Request.QueryString["ID"];
             } 
             BindProject();
             this.BindText();
